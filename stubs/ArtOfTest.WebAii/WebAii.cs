@@ -61,7 +61,7 @@ namespace ArtOfTest.WebAii.Core
             _browser = browser;
         }
 
-        public T ByExpression<T>(ArtOfTest.WebAii.Find.HtmlFindExpression expression) where T : Controls.HtmlControls.HtmlControl, new()
+        public T ByExpression<T>(WebAii.Find.HtmlFindExpression expression) where T : Controls.HtmlControls.HtmlControl, new()
         {
             var element = _browser.Driver.ExecuteScript(Script, (object)expression.Clauses) as IWebElement;
             return element == null ? null : new T { BaseElement = element, Browser = _browser };

@@ -52,8 +52,7 @@ namespace TestProject5.Tests
             var page = Page;
             foreach (var (property, text) in expected)
             {
-                var found = (HtmlControl)page.GetType().GetProperty(property).GetValue(page);
-                var element = found.BaseElement;
+                var element = ((HtmlControl)page.GetType().GetProperty(property).GetValue(page)).BaseElement;
                 Assert.Equal(text, element.GetDomAttribute("name") ?? element.GetDomAttribute("value") ?? element.GetDomProperty("textContent"));
                 var expression = (HtmlFindExpression)page.Expressions.GetType().GetField(property).GetValue(page.Expressions);
                 Assert.Equal(element, _manager.ActiveBrowser.Find.ByExpression<HtmlControl>(expression).BaseElement);
